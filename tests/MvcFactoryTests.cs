@@ -41,6 +41,17 @@ namespace CYDAVIK.SpruceMVC.Tests
         }
 
         [Fact]
+        public void CreateWithModelAndNoRequestUsesDefaultsAndNullModel()
+        {
+            var controller = _factory.Create<ModelController, string, ReadyView>();
+
+            Assert.Equal(1, _viewStrategy.Calls);
+            Assert.Null(controller.Model);
+            Assert.Null(controller.View.Model);
+            Assert.True(controller.ViewWasReady);
+        }
+
+        [Fact]
         public void ModelNotAssignableToTModelThrowsInvalidCast()
         {
             var request = new MvcRequestFactory().Create().WithModel(42);
