@@ -84,7 +84,8 @@ namespace CYDAVIK.SpruceMVC.Tests
             var viewCategory = new object();
 
             Assert.NotSame(request, requests.Create());
-            Assert.Same(request, request.WithControllerCategory(controllerCategory).WithViewCategory(viewCategory));
+            Assert.Same(request, request.WithModel(null).WithStrategy(_controllerStrategy).WithStrategy(_viewStrategy)
+                .WithControllerCategory(controllerCategory).WithViewCategory(viewCategory));
             _factory.Create<PlainController, ReadyView>(request);
 
             Assert.Same(controllerCategory, _controllerStrategy.Category);
