@@ -41,14 +41,16 @@ namespace CYDAVIK.SpruceMVC.Tests
         }
 
         [Fact]
-        public void CreateWithModelAndNoRequestUsesDefaultsAndNullModel()
+        public void CreateWithModelAndNoRequestUsesDefaultsAndDefaultModel()
         {
             var controller = _factory.Create<ModelController, string, ReadyView>();
+            var valueController = _factory.Create<Controller<int, View<int>>, int, View<int>>();
 
-            Assert.Equal(1, _viewStrategy.Calls);
+            Assert.Equal(2, _viewStrategy.Calls);
             Assert.Null(controller.Model);
             Assert.Null(controller.View.Model);
             Assert.True(controller.ViewWasReady);
+            Assert.Equal(0, valueController.View.Model);
         }
 
         [Fact]

@@ -45,10 +45,10 @@ namespace CYDAVIK.SpruceMVC.Core
 
             // Controller and view both get the request's model, so it must be assignable to TModel
             // or the cast throws.
-            controller.Model = (TModel) spruceRequest?.Model;
+            controller.Model = (TModel) (spruceRequest?.Model ?? default(TModel));
             controller.View = viewBuildStrategy.Create<TView, TModel>(spruceRequest);
             // Both sides hold the same model reference.
-            controller.View.Model = (TModel) spruceRequest?.Model;
+            controller.View.Model = (TModel) (spruceRequest?.Model ?? default(TModel));
             controller.View?.OnReady();
             controller?.OnReady();
 
